@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class PickableItem : MonoBehaviour
+{
+    public abstract void UseItem();
+}
