@@ -4,6 +4,7 @@ using System.Reflection;
 
 namespace UnityEngine;
 
+// One running game, as one Unity player.
 public class Game
 {
     public static List<Game> All = new();
