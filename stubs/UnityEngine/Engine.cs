@@ -34,8 +34,9 @@ public class Game
         foreach (var r in Routines.ToArray())
             if (r.at <= Time.time && Routines.Remove(r) && r.b.gameObject.live) r.b.StartCoroutine(r.e);
         var colliders = Object.FindObjectsOfType<Collider>();
+        var boxes = colliders.OfType<BoxCollider>().ToArray();
         foreach (var a in colliders)
-            foreach (var b in colliders.OfType<BoxCollider>())
+            foreach (var b in boxes)
                 if (a != b && b.Holds(a) != touching.Contains((a, b)))
                 {
                     var message = "OnTrigger" + (touching.Add((a, b)) || !touching.Remove((a, b)) ? "Enter" : "Exit");

@@ -16,7 +16,8 @@ public class NavMeshAgent : MonoBehaviour
 
     void Update()
     {
-        transform.position = Vector3.MoveTowards(transform.position, destination, Math.Min(speed * Time.deltaTime, remainingDistance));
-        remainingDistance = Math.Max(remainingDistance - speed * Time.deltaTime, 0);
+        float step = Math.Min(speed * Time.deltaTime, remainingDistance);
+        transform.position = Vector3.MoveTowards(transform.position, destination, step);
+        remainingDistance -= step;
     }
 }
