@@ -9,7 +9,7 @@ public class BucketScript : PickableItem
 
     public void TakeWater()
     {
-        GetComponent<Animator>().SetTrigger("Water");;
+        GetComponent<Animator>().SetTrigger("Water");
         haveWater = true;
     }
 

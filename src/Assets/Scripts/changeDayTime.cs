@@ -16,7 +16,7 @@ public class changeDayTime : MonoBehaviour
     void Update()
     {
         float offset = Time.time * SkySpeed;
-        SkyDomeRenderer.material.mainTextureOffset = new Vector2(offset,0);
+        SkyDomeRendererMaterial.mainTextureOffset = new Vector2(offset,0);
         Clouds.transform.Translate(Vector3.right * Time.deltaTime * CloudsSpeed);
     }
 }
