@@ -16,8 +16,7 @@ public class BarnKeyScript : PickableItem
         {
             DoorsAnim.SetBool("Open", true);
             Destroy(gameObject);
-            Cow[] c = FindObjectsOfType<Cow>();
-            foreach (var cc in c) cc.GetOutOfBarn();
+            foreach (var cow in FindObjectsOfType<Cow>()) cow.GetOutOfBarn();
         }
     }
 

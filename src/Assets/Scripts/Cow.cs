@@ -63,10 +63,9 @@ public class Cow : NetworkBehaviour
 
     void NewDest()
     {
-        Transform t = curTarget;
-        BoxCollider bc = t.GetComponent<BoxCollider>();
-        Vector3 v = new Vector3(t.position.x + Random.Range(-bc.size.x / 2, bc.size.x / 2), t.position.y,
-            t.position.z + Random.Range(-bc.size.z / 2, bc.size.z / 2));
+        BoxCollider bc = curTarget.GetComponent<BoxCollider>();
+        Vector3 v = new Vector3(curTarget.position.x + Random.Range(-bc.size.x / 2, bc.size.x / 2), curTarget.position.y,
+            curTarget.position.z + Random.Range(-bc.size.z / 2, bc.size.z / 2));
         NavMeshAgent.SetDestination(v);
     }
 
