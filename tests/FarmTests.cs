@@ -1,4 +1,4 @@
-// Each test loads the example's scene afresh and plays it: one job (J1-J11) a test.
+// Each test loads the example's scene afresh and plays it: one job a test.
 using UnityEngine;
 using UnityEngine.Networking.Match;
 using Xunit;
@@ -17,24 +17,24 @@ public class FarmTests
     }
 
     [Theory]
-    [InlineData("J1", "listening on port 9000", "game 2: joined", "game 3: error(.*\n)*game 3: created")]
-    [InlineData("J2", "Farmer handed to connection 1", "game 2: shown Music")]
-    [InlineData("J4", "destroyed Camera of", "destroyed Farmer torus", "game 2: destroyed Host torus")]
-    [InlineData("J5", "False\nhidden PressTab\nCanSwitch = True\nshown PressTab\nhidden PressTab\nSWITCH\nHost", "SWITCH\n(Cow.*\n)*CanSwitch = False")]
-    [InlineData("J6", "False\n(Cow.*\n)*Host: Walking = True\n(Cow.*\n)*YAY sounds\nBucket")]
-    [InlineData("J7", "SWITCH\nHost: Walking = True\nI CAN TAKE THAT\nYAY sounds\nMissionsUI: Next")]
-    [InlineData("J8", "Next\nYAY sounds\nMissionsUI: Next\nYAY sounds\nDoorsTrigger: Open = True\ndestroyed Key", "Cow1 heads")]
-    [InlineData("J9", "YAY sounds\nMissionsUI: Next\n(Cow.*\n)*Host: Walking = False", "Grow = True\ndestroyed Bucket")]
-    [InlineData("J10", "Cow2: Walking = False", "Cow3 sounds", "COWW+\nCow. heads for <-[23]", "game 2: destroyed NavMeshAgent")]
-    [InlineData("J11", "sky at 0.211, clouds at <17.6, 0.0, 0.0>")]
-    public void Job(string job, params string[] patterns)
+    [InlineData("listening on port 9000", "game 2: joined", "game 3: error(.*\n)*game 3: created")]
+    [InlineData("Farmer handed to connection 1", "game 2: shown Music")]
+    [InlineData("destroyed Camera of", "destroyed Farmer torus", "game 2: destroyed Host torus")]
+    [InlineData("False\nhidden PressTab\nCanSwitch = True\nshown PressTab\nhidden PressTab\nSWITCH\nHost", "SWITCH\n(Cow.*\n)*CanSwitch = False")]
+    [InlineData("False\n(Cow.*\n)*Host: Walking = True\n(Cow.*\n)*YAY sounds\nBucket")]
+    [InlineData("SWITCH\nHost: Walking = True\nI CAN TAKE THAT\nYAY sounds\nMissionsUI: Next")]
+    [InlineData("Next\nYAY sounds\nMissionsUI: Next\nYAY sounds\nDoorsTrigger: Open = True\ndestroyed Key", "Cow1 heads")]
+    [InlineData("YAY sounds\nMissionsUI: Next\n(Cow.*\n)*Host: Walking = False", "Grow = True\ndestroyed Bucket")]
+    [InlineData("Cow2: Walking = False", "Cow3 sounds", "COWW+\nCow. heads for <-[23]", "game 2: destroyed NavMeshAgent")]
+    [InlineData("sky at 0.211, clouds at <17.6, 0.0, 0.0>")]
+    public void Job(params string[] patterns)
     {
         Farm.Run(File.OpenText("../../../../example/farm.txt"));
         foreach (var pattern in patterns) Assert.Matches(pattern, output.ToString());
     }
 
     [Fact]
-    public void J3_TheSwitchLearnsWhetherThisGameIsTheServer()
+    public void TheSwitchLearnsWhetherThisGameIsTheServer()
     {
         Farm.Run(new StringReader("wait 1\njoin\nwait 1"));
         foreach (var game in Game.All)
